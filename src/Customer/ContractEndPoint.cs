@@ -19,10 +19,10 @@ namespace ContractEndPoint
         public string GetText()
         {
             string returnArg = null;
-            using (WebClient uploader = new WebClient())
+            using (WebClient downloader = new WebClient())
             {
-                uploader.Headers.Add("Content-Type", "application/json");
-                using (Stream stream = uploader.OpenRead(
+                downloader.Headers.Add("Content-Type", "application/json");
+                using (Stream stream = downloader.OpenRead(
                            "http://localhost:1280" +
                            "/Mvc/GetText"))
                 {
